@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Each loader spawns one copy of the menu prefab when it wakes.
+/// </summary>
+public class MenuSceneLoader : MonoBehaviour {
+
+    public GameObject menuUI;
+
+    GameObject m_Go;
+
+    void Awake () {
+        if (m_Go == null) {
+            m_Go = Instantiate (menuUI);
+        }
+    }
+
+}
