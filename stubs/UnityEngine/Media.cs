@@ -1,0 +1,31 @@
+// Stands in for Unity's engine: Animator parameters and audio, with no renderer or sound card
+// (no clip plays; the parameters and what is playing are kept).
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Animator : Component
+    {
+        internal Dictionary<string, bool> bools = new Dictionary<string, bool>();
+
+        public void SetBool(string name, bool value) => bools[name] = value;
+        public bool GetBool(string name) => bools.TryGetValue(name, out bool value) && value;
+
+        internal override Component Copy()
+        {
+            var copy = (Animator)base.Copy();
+            copy.bools = new Dictionary<string, bool>(bools);
+            return copy;
+        }
+    }
+
+    public class AudioClip : Object { }
+
+    public class AudioSource : Component
+    {
+        public AudioClip clip;
+        public bool isPlaying { get; private set; }
+
+        public void Play() => isPlaying = true;
+    }
+}
