@@ -6,17 +6,10 @@ namespace UnityEngine
 {
     public class Animator : Component
     {
-        internal Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        internal readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
         public void SetBool(string name, bool value) => bools[name] = value;
         public bool GetBool(string name) => bools.TryGetValue(name, out bool value) && value;
-
-        internal override Component Copy()
-        {
-            var copy = (Animator)base.Copy();
-            copy.bools = new Dictionary<string, bool>(bools);
-            return copy;
-        }
     }
 
     public class AudioClip : Object { }

@@ -104,7 +104,7 @@ namespace UnityEngine
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
 
-        internal virtual Component Copy() => (Component)MemberwiseClone();
+        internal Component Copy() => (Component)MemberwiseClone();
     }
 
     public class Transform : Component
