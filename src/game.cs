@@ -109,10 +109,9 @@ public class game : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // A missing save file means first launch. Writing the current best, still 0 here, creates
-        // the key so that later launches can Load it instead of failing on a missing key. The
-        // check only looks for the file; it does not read the key.
-        if (!(File.Exists(Application.dataPath + @"\data.bbk")))
+        // A missing key means first launch. Writing the current best, still 0 here, creates
+        // the key so that later launches can Load it instead of failing on a missing key.
+        if (!(ES3.KeyExists("saikoukaisuu")))
         {
             ES3.Save("saikoukaisuu", saikouKaisuu);
         }

@@ -8,8 +8,8 @@ using UnityEngine;
 
 public static class ES3
 {
-    // The same expression game.Start checks, so the check and the save agree.
-    static string FilePath => Application.dataPath + @"\data.bbk";
+    // The project's save file, in the data folder.
+    static string FilePath => Path.Combine (Application.dataPath, "data.bbk");
 
     static Dictionary<string, string> Read () => !File.Exists (FilePath) ? new Dictionary<string, string> ()
         : File.ReadAllLines (FilePath).Select (line => line.Split ('=', 2)).ToDictionary (pair => pair[0], pair => pair[1]);
@@ -18,8 +18,11 @@ public static class ES3
     {
         Dictionary<string, string> data = Read ();
         data[key] = System.Convert.ToString (value, CultureInfo.InvariantCulture);
+        Directory.CreateDirectory (Application.dataPath);
         File.WriteAllLines (FilePath, data.Select (pair => pair.Key + "=" + pair.Value));
     }
+
+    public static bool KeyExists (string key) => Read ().ContainsKey (key);
 
     /// <summary>A key that was never saved throws.</summary>
     public static T Load<T> (string key)
