@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 10: from the title through rounds, falls and the best score.</summary>
+/// <summary>From the title through rounds, falls and the best score.</summary>
 public class GameTests : Play
 {
     static readonly string[] characters = { "toom", "takana", "mei", "efie", "tsukiko", "goth", "alice" };

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 11 to 18: the sample scene Scene1.</summary>
+/// <summary>The sample scene Scene1.</summary>
 public class SampleTests : Play
 {
     public SampleTests () => Engine.Load ("Scene1");
