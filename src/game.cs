@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using System.IO;
 
 public class game : MonoBehaviour
 {
@@ -111,7 +110,7 @@ public class game : MonoBehaviour
     {
         // A missing key means first launch. Writing the current best, still 0 here, creates
         // the key so that later launches can Load it instead of failing on a missing key.
-        if (!(ES3.KeyExists("saikoukaisuu")))
+        if (!ES3.KeyExists("saikoukaisuu"))
         {
             ES3.Save("saikoukaisuu", saikouKaisuu);
         }
