@@ -35,14 +35,14 @@ public class charaselect : MonoBehaviour
     /// Static, so the value stays set after this screen's scene is unloaded and can be read from
     /// another scene. The valid range is 0 to 6.
     /// </summary>
-    public static int select;//選択された角色の番号格納場所
+    public static int select;//選択されたキャラの番号格納場所
 
     /// <summary>
     /// A flag is 1 for the character already on screen, so Update applies the display once per
     /// change instead of every frame. At most one flag is 1. All start at 0, so the first frame
     /// draws toom.
     /// </summary>
-    int toomSentakuzumi = 0;//選択された角色の設定値変更用
+    int toomSentakuzumi = 0;//選択されたキャラの設定値変更用
     int takanaSentakuzumi = 0;
     int meiSentakuzumi = 0;
     int efieSentakuzumi = 0;
@@ -64,7 +64,7 @@ public class charaselect : MonoBehaviour
         // as it is.
         switch (select)
         {
-            //選択された角色をtoom～alicesの変数に値を入れて保存する
+            //選択されたキャラをtoom～aliceの変数に値を入れて保存する
             case 0:
                 toomSelect();
                 break;
@@ -172,7 +172,7 @@ public class charaselect : MonoBehaviour
         FadeManager.Instance.LoadScene ("game", 2.0f);
     }
 
-    //角色選択ボタンクリック後の表示用, toomが選択された時
+    //キャラ選択ボタンクリック後の表示用, toomが選択された時
     void toomSelect()
     {
         // Runs only when toom is not already shown. Clearing every other flag lets a later return
@@ -214,7 +214,7 @@ public class charaselect : MonoBehaviour
         }
     }
 
-    //角色選択ボタンクリック後の表示用, takanaが選択された時
+    //キャラ選択ボタンクリック後の表示用, takanaが選択された時
     void takanaSelect()
     {
         // Same pattern as toomSelect, for index 1.
@@ -253,7 +253,7 @@ public class charaselect : MonoBehaviour
         }
     }
 
-    //角色選択ボタンクリック後の表示用, meiが選択された時
+    //キャラ選択ボタンクリック後の表示用, meiが選択された時
     void meiSelect()
     {
         // Same pattern as toomSelect, for index 2.
@@ -292,7 +292,7 @@ public class charaselect : MonoBehaviour
         }
     }
 
-    //角色選択ボタンクリック後の表示用, efieが選択された時
+    //キャラ選択ボタンクリック後の表示用, efieが選択された時
     void efieSelect()
     {
         // Same pattern as toomSelect, for index 3.
@@ -331,7 +331,7 @@ public class charaselect : MonoBehaviour
         }
     }
 
-    //角色選択ボタンクリック後の表示用, tsukikoが選択された時
+    //キャラ選択ボタンクリック後の表示用, tsukikoが選択された時
     void tsukikoSelect()
     {
         // Same pattern as toomSelect, for index 4.
@@ -370,7 +370,7 @@ public class charaselect : MonoBehaviour
         }
     }
 
-    //角色選択ボタンクリック後の表示用, gothが選択された時
+    //キャラ選択ボタンクリック後の表示用, gothが選択された時
     void gothSelect()
     {
         // Same pattern as toomSelect, for index 5.
@@ -409,7 +409,7 @@ public class charaselect : MonoBehaviour
         }
     }
 
-    //角色選択ボタンクリック後の表示用, aliceが選択された時
+    //キャラ選択ボタンクリック後の表示用, aliceが選択された時
     void aliceSelect()
     {
         // Same pattern as toomSelect, for index 6.

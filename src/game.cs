@@ -236,7 +236,7 @@ public class game : MonoBehaviour
         // every frame.
         if (pushflg != 0)
         {
-            // タップが行われたらi列挙開始
+            // タップが行われたらkekka開始
             if (pushflg == 1 && jikkouFlg == 0)
             {
                 StartCoroutine("kekka");
