@@ -844,7 +844,7 @@ public class game : MonoBehaviour
                 break;
         }
 
-        // 2 s for the overhead replay, one second less than the 2.5 s given to the live fall.
+        // 2 s for the overhead replay, half a second less than the 2.5 s given to the live fall.
         yield return new WaitForSeconds(2f);
         dropanim1.SetBool("drop", false);
         dropanim2.SetBool("drop", false);
