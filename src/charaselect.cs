@@ -40,7 +40,7 @@ public class charaselect : MonoBehaviour
     /// <summary>
     /// A flag is 1 for the character already on screen, so Update applies the display once per
     /// change instead of every frame. At most one flag is 1. All start at 0, so the first frame
-    /// draws toom.
+    /// draws the character in select, which keeps its value from an earlier visit.
     /// </summary>
     int toomSentakuzumi = 0;//選択されたキャラの設定値変更用
     int takanaSentakuzumi = 0;
